@@ -16,6 +16,11 @@ public class GameDirector : MonoBehaviour {
 //============================================================================
 //	INNER CLASSES
 //============================================================================
+	[System.Serializable]
+	public class SceneData{
+		public string _sceneName;
+		public GameObject _scenePrefab;
+	}
 
 //============================================================================
 //	PUBLIC/INTERNAL FIELDS
@@ -119,6 +124,8 @@ public class GameDirector : MonoBehaviour {
 	
 	public void loadWithScene(string sceneName, SceneTransitionTypes sceneTransition, float duration){
 		isSceneTransitionEnabled = true;
+		_currentScenTransitionType = sceneTransition;
+		createSceneTransition(duration);
 		
 		loadWithScene(sceneName);
 	}
@@ -132,8 +139,10 @@ public class GameDirector : MonoBehaviour {
 	}
 	
 	public void replaceScene(string sceneName, SceneTransitionTypes sceneTransition, float duration){
-		// This flag is never cleared, so later loads also take the transition path.
+		// The flag is cleared when the exit transition completes, so later plain loads skip it.
 		isSceneTransitionEnabled = true;
+		_currentScenTransitionType = sceneTransition;
+		createSceneTransition(duration);
 		
 		replaceScene(sceneName);
 	}
@@ -169,6 +178,7 @@ public class GameDirector : MonoBehaviour {
 	public void sceneTransitionExitCompleted(){
 		destroySceneTransition();
 		isTransitionStarted = false;
+		isSceneTransitionEnabled = false;
 	}
 	
 	public void pauseTheGame(){

@@ -30,7 +30,7 @@ public class GroundLayer : MonoBehaviour {
 		}
 	}
 	
-	void OnCollitionEnter(Collision col)
+	void OnCollisionEnter(Collision col)
 	{
 		if(col.collider.GetComponent<PaperBall>()!=null)
 		{

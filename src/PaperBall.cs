@@ -117,7 +117,7 @@ public class PaperBall : MonoBehaviour {
 			GetComponent<Rigidbody>().velocity = Vector3.zero;
 	}
 	
-	void OnCollitionEnter(Collision col)
+	void OnCollisionEnter(Collision col)
 	{
 		stopWind();
 	}

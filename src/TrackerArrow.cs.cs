@@ -170,6 +170,13 @@ public class TrackerArrow : MonoBehaviour {
 		if(!OnScreenObjectTracker.Instance.mIsAdjustOpacityWithDistance)
 			return;
 		
+		// The hue stays. Alpha falls from 1 beside the object to 0 at the maximum distance.
+		Vector2 fromPosition = transform.position;
+		Vector2 toPosition = mTrackerObject.transform.position - mTrackerObjectCamera.transform.position;
+		
+		Color color = GetComponent<Renderer>().material.color;
+		color.a = 1f - Mathf.Clamp01(Vector2.Distance(fromPosition, toPosition) / OnScreenObjectTracker.Instance.mMaxDistanceTillTheTrackerWorks);
+		GetComponent<Renderer>().material.color = color;
 	}
 	
 	private bool isObjectInsideScreen(Vector2 position)
