@@ -36,7 +36,7 @@ public static class Game
 		foreach (GUITexture gui in Host.Live<GUITexture>())
 		{
 			Vector3 p = gui.transform.position;
-			if (gui.name == name && gui.enabled && p.x >= 0 && p.x <= 1 && p.y >= 0 && p.y <= 1)
+			if (gui.name == name && gui.enabled && OnScreen(p))
 			{
 				Touch(p.x, p.y, true, false);
 				Touch(p.x, p.y, false, true);
@@ -47,6 +47,8 @@ public static class Game
 		Host.Print("No visible item named " + name);
 		return false;
 	}
+
+	static bool OnScreen(Vector3 p) { return p.x >= 0 && p.x <= 1 && p.y >= 0 && p.y <= 1; }
 
 	/// <summary>A touch pressed at one viewport point, moved and released at the other.</summary>
 	public static void Swipe(float x1, float y1, float x2, float y2)
@@ -82,10 +84,10 @@ public static class Game
 	{
 		StringBuilder screen = new StringBuilder();
 		foreach (GUITexture gui in Host.Live<GUITexture>())
-			if (gui.enabled && gui.texture != null)
+			if (gui.enabled && gui.texture != null && OnScreen(gui.transform.position))
 				screen.AppendLine("texture " + gui.name + " " + gui.texture.name + " at " + (Vector2)gui.transform.position + " " + gui.color);
 		foreach (GUIText text in Host.Live<GUIText>())
-			if (text.enabled)
+			if (text.enabled && OnScreen(text.transform.position))
 				screen.AppendLine("text " + text.name + " \"" + text.text + "\" at " + (Vector2)text.transform.position);
 		foreach (var drawn in Host.Drawn)
 			screen.AppendLine("drawn " + drawn.Value.name + " " + drawn.Key.width + "x" + drawn.Key.height);

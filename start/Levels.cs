@@ -92,8 +92,8 @@ public static class Levels
 		menu._BGBack.GetComponent<GUITexture>().color = Color.clear;
 		menu._BGFront = Gui("BgFront", go.transform, 0.5f, 0.88f, 0.6f, 0.16f, "Title").gameObject;
 		menu._Store = Entering("StoreButton", go.transform, 0.3f);
-		menu._MoreGamesLink = Entering("MoreGamesButton", go.transform, 0.5f);
-		menu._RemoveAds = Entering("RemoveAdsButton", go.transform, 0.7f);
+		menu._MoreGamesLink = Entering("MoreGamesButton", go.transform, 0.7f);
+		menu._RemoveAds = Entering("RemoveAdsButton", go.transform, 0.5f);
 		menu._SettingBtn = Entering("OptOutSetting", go.transform, 0.9f);
 		menu._ReturnToMainBtn = Entering("ReturnToMenu", go.transform, 0.1f);
 		menu._ReturnToMainBtn.SetActive(false);
