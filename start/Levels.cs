@@ -68,6 +68,10 @@ public static class Levels
 		panning.mMovementSpeed = 1;
 		mainCamera.AddComponent<CameraPanControl>();
 
+		// The arrows are drawn by a display camera of their own that stays still.
+		GameObject trackerCamera = Root("Tracker Camera");
+		Camera display = trackerCamera.AddComponent<Camera>();
+
 		GameObject tracker = Root("OnScreenObjectTracker");
 		OnScreenObjectTracker onScreenObjectTracker = tracker.AddComponent<OnScreenObjectTracker>();
 		GameObject arrow = Child("TrackerArrow", prefabs, 0, 0);
@@ -75,11 +79,11 @@ public static class Levels
 		arrow.AddComponent<TrackerArrow>();
 		onScreenObjectTracker.mTrackerArrowObject = arrow;
 		onScreenObjectTracker.mTrackerObjectCamera = camera;
-		onScreenObjectTracker.mTrackerDisplayCamera = camera;
+		onScreenObjectTracker.mTrackerDisplayCamera = display;
 		onScreenObjectTracker.mMaxDistanceTillTheTrackerWorks = 10;
 		onScreenObjectTracker.mIsAdjustOpacityWithDistance = true;
 
-		foreach (GameObject root in new GameObject[] { director, sound, ads, mainCamera, tracker })
+		foreach (GameObject root in new GameObject[] { director, sound, ads, mainCamera, trackerCamera, tracker })
 			root.SetActive(true);
 	}
 

@@ -10,12 +10,12 @@ public class LaunchTests
 		Assert.Equal("Splash", Host.Drawn[0].Value.name);
 		Assert.True(Play.Asked("InitExternalSDK ") && Play.Asked("Hide_Banner_Ads "));
 		Assert.Equal(eEXTERNAL_BackGround_FullAds.Deactivate, ExternalInterfaceHandler.Instance.ExternalBackGroundAds);
-		Assert.Null(GameDirector.Instance);
+		Assert.True(GameDirector.Instance == null);
 
 		Game.Wait(3.1f);
 		Assert.Equal(new[] { 1, 0, 0, 0 }, new[] { DataHandler.GetModeLockStatus(0), DataHandler.GetModeLockStatus(1), DataHandler.GetModeLockStatus(2), DataHandler.GetModeLockStatus(3) });
 		Assert.True(Play.Asked("Initialize "));
-		Assert.NotNull(GameDirector.Instance);
+		Assert.True(GameDirector.Instance != null);
 		Assert.Empty(Host.Errors);
 	}
 }

@@ -9,22 +9,25 @@ public static class Play
 {
 	public static readonly string Prefs = Path.Combine(Path.GetTempPath(), "game-tests.prefs");
 
-	public static void Launch(eEXTERNAL_Build_Type edition = eEXTERNAL_Build_Type.Free, RuntimePlatform platform = RuntimePlatform.Android)
+	/// <summary>A fresh install, or a new launch on the PlayerPrefs of the last one when keepPrefs.</summary>
+	public static void Launch(eEXTERNAL_Build_Type edition = eEXTERNAL_Build_Type.Free, RuntimePlatform platform = RuntimePlatform.Android, bool keepPrefs = false)
 	{
-		Game.Start(edition, platform, Prefs, true);
+		Game.Start(edition, platform, Prefs, !keepPrefs);
 	}
 
 	/// <summary>Launches and waits for the splash and loading, up to the settled main menu.</summary>
-	public static void ToMenu(eEXTERNAL_Build_Type edition = eEXTERNAL_Build_Type.Free, RuntimePlatform platform = RuntimePlatform.Android)
+	public static void ToMenu(eEXTERNAL_Build_Type edition = eEXTERNAL_Build_Type.Free, RuntimePlatform platform = RuntimePlatform.Android, bool keepPrefs = false)
 	{
-		Launch(edition, platform);
+		Launch(edition, platform, keepPrefs);
 		Game.Wait(4);
 	}
 
-	/// <summary>From the menu into the first place's gameplay.</summary>
-	public static void ToGame()
+	/// <summary>From the menu into the first place's gameplay, with a PlayerPrefs flag (e.g. KidsMode) set to 1 first.</summary>
+	public static void ToGame(string flag = null)
 	{
 		ToMenu();
+		if (flag != null)
+			PlayerPrefs.SetInt(flag, 1);
 		Assert.True(Game.Tap("ButtonArea_1"));
 		Game.Wait(1);
 	}
@@ -36,6 +39,9 @@ public static class Play
 				return c;
 		return null;
 	}
+
+	/// <summary>The name of the texture on the live GUITexture of that name.</summary>
+	public static string Tex(string name) { return Find<GUITexture>(name).texture.name; }
 
 	public static bool Asked(string request) { return PhoneSDK.Requests.Contains(request); }
 }

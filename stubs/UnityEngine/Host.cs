@@ -50,7 +50,8 @@ namespace UnityEngine
 			pendingDestroy.Clear(); coroutines.Clear(); invokes.Clear(); levels.Clear(); Lines.Clear(); Errors.Clear();
 			pendingLevel = null; frame = 0; fixedTime = 0; HasQuit = false;
 			Time.time = 0; Time.timeScale = 1; Time.deltaTime = 0;
-			Input.Clear(); Physics.overlaps.Clear(); GUI.drawn.Clear();
+			Input.Clear(); Input.mouseHeld = false; Input.mousePosition = Input.acceleration = Vector3.zero;
+			Physics.overlaps.Clear(); GUI.drawn.Clear();
 			Random.generator = new System.Random(seed);
 			PlayerPrefs.Load(prefsFile, clearPrefs);
 		}
