@@ -76,6 +76,7 @@ public class MenuTests
 		Assert.InRange(Play.Find<GUITexture>("BgBack").color.a, 0.1f, 0.9f);
 		Game.Wait(0.5f);
 		Assert.Equal(0, Play.Find<GUITexture>("BgBack").color.a);
+		Assert.Empty(Host.Live<CSequence>());
 		Game.Swipe(0.2f, 0.5f, 0.8f, 0.5f);
 		Assert.Equal("CafeBackground", Play.Tex("BgImage"));
 		Game.Swipe(0.8f, 0.5f, 0.2f, 0.5f);
