@@ -213,12 +213,12 @@ public static class Levels
 	static GameObject Environment(Transform prefabs, int place)
 	{
 		GameObject go = Child("Environment_" + (place + 1), prefabs, 0, 0);
-		GameObject ground = Child("Ground", go.transform, 0, -1.5f);
+		GameObject ground = Child("Ground", go.transform, 0, 0);
 		ground.transform.localPosition = new Vector3(0, -1.5f, 5);
 		ground.AddComponent<GroundLayer>();
 		Trigger(ground, new Vector3(40, 1, 40));
 
-		GameObject bin = Child("TrashCan", go.transform, 0, 0.3f);
+		GameObject bin = Child("TrashCan", go.transform, 0, 0);
 		bin.transform.localPosition = new Vector3(0, 0.3f, 5);
 		TrashCan trashCan = bin.AddComponent<TrashCan>();
 		Trigger(bin, new Vector3(1, 0.6f, 1));

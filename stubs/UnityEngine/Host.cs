@@ -33,7 +33,6 @@ namespace UnityEngine
 		/// <summary>Errors thrown by scripts: logged and the frame goes on, as in Unity.</summary>
 		public static readonly List<Exception> Errors = new List<Exception>();
 		public static bool HasQuit { get; internal set; }
-		public static int FrameCount { get { return frame; } }
 
 		public static void Print(string line)
 		{
@@ -50,7 +49,7 @@ namespace UnityEngine
 			pendingDestroy.Clear(); coroutines.Clear(); invokes.Clear(); levels.Clear(); Lines.Clear(); Errors.Clear();
 			pendingLevel = null; frame = 0; fixedTime = 0; HasQuit = false;
 			Time.time = 0; Time.timeScale = 1; Time.deltaTime = 0;
-			Input.Clear(); Input.mouseHeld = false; Input.mousePosition = Input.acceleration = Vector3.zero;
+			Input.Clear(); Input.mousePosition = Input.acceleration = Vector3.zero;
 			Physics.overlaps.Clear(); GUI.drawn.Clear();
 			Random.generator = new System.Random(seed);
 			PlayerPrefs.Load(prefsFile, clearPrefs);
@@ -67,7 +66,6 @@ namespace UnityEngine
 			Input.mousePosition = position;
 			Input.mouseDown = pressed;
 			Input.mouseUp = released;
-			Input.mouseHeld = (Input.mouseHeld || pressed) && !released;
 		}
 
 		public static void SetKey(KeyCode key, bool down, bool up)
