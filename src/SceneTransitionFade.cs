@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections;
 
 /// <summary>
 /// Fade transition through a full-screen black texture. Each override forwards to the base first,
@@ -45,28 +44,27 @@ public class SceneTransitionFade : SceneTransition {
 	
 	public override void startSceneTransitionEntry(){
 		base.startSceneTransitionEntry();	
-		StartCoroutine(fade(1f, _sceneTransitionEntryCompleted));
+		fade(1f, _sceneTransitionEntryCompleted);
 	}
 	
 	public override void startSceneTransitionExit(){
 		base.startSceneTransitionExit();	
-		StartCoroutine(fade(0f, _sceneTransitionExitCompleted));
+		fade(0f, _sceneTransitionExitCompleted);
 	}
 	
 	/// <summary>
-	/// Fades the alpha to the given value over the duration in game time, then calls the delegate.
+	/// Fades the alpha to the given value over the duration in game time, then calls the delegate,
+	/// through the game's actions.
 	/// </summary>
-	IEnumerator fade(float alpha, SceneTransitionCompletedDelegate fadeCompleted){
-		Color fromColor = mFadeTexture.color;
-		Color toColor = new Color(0f, 0f, 0f, alpha);
+	void fade(float alpha, SceneTransitionCompletedDelegate fadeCompleted){
+		CChangeColorGUITexture color = gameObject.AddComponent<CChangeColorGUITexture>();
+		color.actionWith(mFadeTexture, new Color(0f, 0f, 0f, alpha), mDuration);
 		
-		for(float time = 0; time < mDuration; ){
-			yield return null;
-			time += Time.deltaTime;
-			mFadeTexture.color = Color.Lerp(fromColor, toColor, time / mDuration);
-		}
+		CCallFuncWithObj call = gameObject.AddComponent<CCallFuncWithObj>();
+		call.actionWithCallBack(delegate(GameObject obj){ fadeCompleted(); }, gameObject);
 		
-		mFadeTexture.color = toColor;
-		fadeCompleted();
+		CSequence sequence = gameObject.AddComponent<CSequence>();
+		sequence.actionWithActions(new CAction[]{color, call});
+		sequence.runAction();
 	}
 }

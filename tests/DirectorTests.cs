@@ -40,7 +40,7 @@ public class DirectorTests
 		Assert.Equal(0, fade.color.r + fade.color.g + fade.color.b);
 		Assert.InRange(fade.color.a, 0.3f, 0.7f);
 		Assert.Single(Host.Live<MainMenuScene>());
-		Game.Frames(9);
+		Game.Frames(10);
 		Assert.Equal(1, fade.color.a);
 		Assert.Empty(Host.Live<MainMenuScene>());
 		Assert.Single(Host.Live<GamePlayScene>());
