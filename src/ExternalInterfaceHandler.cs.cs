@@ -41,8 +41,6 @@ public class InGameAdsHandler : MonoBehaviour
             {
                 PlayerPrefs.SetInt("FirstTime", 1);
             }
-
-            ShowTopBannerAd();
         }
 
         switch (Application.platform)
@@ -56,13 +54,19 @@ public class InGameAdsHandler : MonoBehaviour
 
         //For Testing/Demo only
         mbShowBannerAds = true;
+
+        // Asked for once the banner flag is set; it does nothing when ads are removed.
+        ShowTopBannerAd();
     }
 
     public void UpdatePlayTimes()
     {
         mPlayCount++;
-        ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.RateApplication, string.Empty, null);
-        mPlayCount = 0;
+        if (mPlayCount >= _CountToAskforRatingAfter)
+        {
+            ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.RateApplication, string.Empty, null);
+            mPlayCount = 0;
+        }
     }
 
     public bool IsAdsRemoved()

@@ -150,7 +150,6 @@ public class MainMenuItemsManager: GUIItemsManager {
 			if(item.name == "ReturnToMenu")
 			{
 				Debug.Log("ReturnToMenu");
-				ExternalInterfaceHandler.Instance.SendRequest (eEXTERNAL_REQ_TYPE.ApplicationQuit,string.Empty, null);
 			}
 
 			if(item.name == "StoreButton")

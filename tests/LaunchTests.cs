@@ -14,7 +14,7 @@ public class LaunchTests
 
 		Game.Wait(3.1f);
 		Assert.Equal(new[] { 1, 0, 0, 0 }, new[] { DataHandler.GetModeLockStatus(0), DataHandler.GetModeLockStatus(1), DataHandler.GetModeLockStatus(2), DataHandler.GetModeLockStatus(3) });
-		Assert.True(Play.Asked("Initialize "));
+		Assert.True(Play.Asked("Initialize ") && Play.Asked("Show_Banner_Top_Ads "));
 		Assert.True(GameDirector.Instance != null);
 		Assert.Empty(Host.Errors);
 	}

@@ -11,6 +11,7 @@ public class StoreTests
 	{
 		Play.ToMenu();
 		GUIItemButton place = Play.Find<GUIItemButton>("ButtonArea_1");
+		PhoneSDK.Requests.Clear();
 		Assert.True(Game.Tap("StoreButton"));
 		Game.Wait(0.5f);
 		Assert.Single(Host.Live<StorePopUpItemManager>());
@@ -87,7 +88,7 @@ public class StoreTests
 	}
 
 	[Fact]
-	public void AdsHandlerAsksAdsUnlessRemovedRatingOnReturnAndSendsAnalytics()
+	public void AdsHandlerAsksAdsUnlessRemovedRatingOnTheThirdReturnAndSendsAnalytics()
 	{
 		Play.ToMenu();
 		Assert.True(Play.Asked("SetBackGroundFullAds Activate"));
@@ -100,11 +101,15 @@ public class StoreTests
 		ads.SendToGAEvent("Menu", "Tap", "Play", 3);
 		Assert.Equal(new[] { "Show_FullScreen_Ads ", "Show_Banner_Bottom_Ads ", "Show_Banner_Top_Ads ", "GoogleAnalyticsEvent Menu_Tap_Play_3" }, PhoneSDK.Requests);
 
-		Assert.True(Game.Tap("ButtonArea_1"));
-		Game.Wait(1);
-		Assert.True(Play.Asked("SetBackGroundFullAds Deactivate"));
-		Assert.True(Game.Tap("BackButton"));
-		Game.Wait(1);
+		for (int play = 1; play <= 3; play++)
+		{
+			Assert.False(Play.Asked("RateApplication "));
+			Assert.True(Game.Tap("ButtonArea_1"));
+			Game.Wait(1);
+			Assert.True(Play.Asked("SetBackGroundFullAds Deactivate"));
+			Assert.True(Game.Tap("BackButton"));
+			Game.Wait(1);
+		}
 		Assert.True(Play.Asked("RateApplication "));
 
 		ads.SetIsAdsRemoved();
