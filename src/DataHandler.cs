@@ -66,7 +66,7 @@ public class DataHandler{
 	
 	public static int IsKidsMode()
 	{
-		return PlayerPrefs.GetInt("KidsMode");;
+		return PlayerPrefs.GetInt("KidsMode");
 	}
 	
 	public static void SetIsKidsMode(int flag)
@@ -76,7 +76,7 @@ public class DataHandler{
 	
 	public static int IsAllPlacesUnlocked()
 	{
-		return PlayerPrefs.GetInt("AllPlacesUnlocked");;
+		return PlayerPrefs.GetInt("AllPlacesUnlocked");
 	}
 	
 	public static void SetIsAllPlacesUnlocked()

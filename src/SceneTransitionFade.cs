@@ -21,7 +21,7 @@ public class SceneTransitionFade : SceneTransition {
 	private GUITexture mFadeTexture;
 	
 	// Use this for initialization
-	new void Start () {
+	void Start () {
 	
 	}
 	

@@ -37,7 +37,7 @@ public class TrackerArrow : MonoBehaviour {
 		
 		// Half the orthographic view minus half the arrow, so the whole arrow stays on screen.
 		// Size 5 at 1920x1080 with scale 1 gives xBorder of about 8.39 and yBorder of 4.5.
-		xBorder = mTrackerDisplayCamera.orthographicSize*((float)Screen.width/(float)Screen.height) - (OnScreenObjectTracker.Instance.mTrackerScale / 2);
+		xBorder = mTrackerDisplayCamera.orthographicSize*((float)Screen.width/Screen.height) - (OnScreenObjectTracker.Instance.mTrackerScale / 2);
 		yBorder = mTrackerDisplayCamera.orthographicSize - (OnScreenObjectTracker.Instance.mTrackerScale / 2);
 		
         Debug.Log("ScreenWidth : "+Screen.width + " ScreenHeight : "+Screen.height);
